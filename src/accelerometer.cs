@@ -1,5 +1,5 @@
 [System.Serializable]
-public partial class sampleacc : UnityEngine.MonoBehaviour
+public partial class accelerometer : UnityEngine.MonoBehaviour
 {
     private UnityEngine.Ray ray;
     public UnityEngine.RaycastHit hit;
