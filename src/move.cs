@@ -7,10 +7,9 @@ public class move : MonoBehaviour {
 	public static int playing;
 	
 	/// <summary>
-	/// Lowercase start is not a Unity message, so speed and playing begin at their serialized or
-	/// default values.
+	/// Unity calls Start once, so each scene begins at speed 30 and not yet flying.
 	/// </summary>
-	public  void  start (){
+	public  void  Start (){
 	
 		 speed=30;
 		 playing=0;
