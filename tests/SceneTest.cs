@@ -17,7 +17,7 @@ public abstract class SceneTest : IDisposable
 
     public void Dispose()
     {
-        File.Delete(Host.prefsPath);
+        Host.ClearPrefs();
     }
 
     protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0, float radius = 0)

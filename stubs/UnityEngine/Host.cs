@@ -74,6 +74,12 @@ namespace UnityEngine
             contacts.Clear();
         }
 
+        /// <summary>Forgets what PlayerPrefs kept.</summary>
+        public static void ClearPrefs()
+        {
+            System.IO.File.Delete(prefsPath);
+        }
+
         /// <summary>Takes an object out of the scene, as a prefab asset is, so that only its clones take part.</summary>
         public static GameObject Prefab(GameObject original)
         {

@@ -79,11 +79,12 @@ namespace UnityEngine
             get
             {
                 // In the matrix of y * x * z, m12 is -sin x; m02 / m22 give y and m10 / m11 give z.
-                double m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
-                double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-                double m00 = 1 - 2 * (y * y + z * z), m20 = 2 * (x * z - w * y);
+                double qx = x, qy = y, qz = z, qw = w;
+                double m12 = 2 * (qy * qz - qw * qx), m02 = 2 * (qx * qz + qw * qy), m22 = 1 - 2 * (qx * qx + qy * qy);
+                double m10 = 2 * (qx * qy + qw * qz), m11 = 1 - 2 * (qx * qx + qz * qz);
+                double m00 = 1 - 2 * (qy * qy + qz * qz), m20 = 2 * (qx * qz - qw * qy);
                 double ex = Math.Asin(Math.Max(-1, Math.Min(1, -m12)));
-                bool locked = Math.Cos(ex) < 1e-6;
+                bool locked = Math.Cos(ex) < 1e-3;
                 double ey = locked ? Math.Atan2(-m20, m00) : Math.Atan2(m02, m22);
                 double ez = locked ? 0 : Math.Atan2(m10, m11);
                 return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
