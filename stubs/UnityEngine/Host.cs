@@ -126,7 +126,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
                 if (!r.owner.gameObject.live)
                     routines.Remove(r);
-                else if (r.frame < frameCount && time >= r.until && routines.Contains(r))
+                else if (r.frame < frameCount && time >= r.until)
                     Step(r);
             Call("LateUpdate");
             draws.Clear();

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 #pragma warning disable 660, 661
@@ -34,8 +35,8 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject copy = root.CloneTree(map);
             copy.name = root.name + "(Clone)";
-            foreach (Object made in map.Values)
-                for (Type t = made.GetType(); t != typeof(Object) && made is Component; t = t.BaseType)
+            foreach (Component made in map.Values.OfType<Component>())
+                for (Type t = made.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         Object old = f.FieldType.IsValueType ? null : f.GetValue(made) as Object;
