@@ -43,6 +43,19 @@ public static class Scenes
         return new GameObject(name).AddComponent<TextMesh>();
     }
 
+    /// <summary>A hint, hidden until shown; it shows for its own clip "tuit", then hides.</summary>
+    private static GameObject Hint(string name)
+    {
+        GameObject hint = new GameObject(name);
+        hint.active = false;
+        hint.AddComponent<GUITexture>();
+        Animation tuit = hint.AddComponent<Animation>();
+        tuit.clip = "tuit";
+        tuit["tuit"].length = 1.5f;
+        hint.AddComponent<tutorialscript>();
+        return hint;
+    }
+
     public static void Backup()
     {
         GameObject runner = Part("start", null, 6.5f, 0, 14);
@@ -96,7 +109,9 @@ public static class Scenes
         game.thisscore = Text("thisscore");
         game.thiscoin = Text("thiscoin");
         game.totalcoin = Text("totalcoin");
-        game.t1 = new GameObject("t1").transform;
+        GameObject t1 = Hint("t1");
+        t1.GetComponent<tutorialscript>().t2 = Hint("t2").guiTexture;
+        game.t1 = t1.transform;
         game.off = new GameObject("off").transform;
         game.thisstuff = new GameObject("thisstuff").transform;
 

@@ -376,18 +376,14 @@ public class RunnerTests : SceneTest
     public void HintT1HandsOverToT2()
     {
         Scenes.Backup();
+        GameObject t1 = Named("t1"), t2 = Named("t2");
         Play();
-        GameObject t1 = Make("t1"), t2 = Make("t2");
-        t1.AddComponent<Animation>().Play("tuit");
-        t1.AddComponent<tutorialscript>().t2 = t2.AddComponent<GUITexture>();
-        t2.active = false;
-        t2.AddComponent<Animation>();
-        t2.AddComponent<tutorialscript>();
-        Host.Run(0.9f);
+        Host.Run(1.45f);
         Assert.True(t1.active && !t2.active);
-        Host.Run(0.2f);
+        Host.Run(0.1f);
         Assert.True(!t1.active && t2.active && t2.animation.IsPlaying("tuit"));
-        Host.Run(1.1f);
+        Assert.Contains("enabling t2", Host.log);
+        Host.Run(1.5f);
         Assert.False(t2.active);
     }
 

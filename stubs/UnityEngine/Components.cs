@@ -140,6 +140,8 @@ namespace UnityEngine
     /// </summary>
     public class Animation : Component
     {
+        /// <summary>The clip it plays by itself when its object is made active.</summary>
+        public string clip;
         private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         private List<string> queue = new List<string>();
         private string playing;

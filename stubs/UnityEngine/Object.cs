@@ -56,7 +56,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        public bool active = true;
+        private bool activeField = true;
         public string tag = "Untagged";
         internal bool inScene;
         internal readonly List<Component> components = new List<Component>();
@@ -70,6 +70,29 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
+
+        /// <summary>Made live, an object and its live children play their Animation's own clip.</summary>
+        public bool active
+        {
+            get { return activeField; }
+            set
+            {
+                bool was = live;
+                activeField = value;
+                if (!was && live)
+                    Wake();
+            }
+        }
+
+        private void Wake()
+        {
+            Animation a = animation;
+            if (a != null && a.clip != null)
+                a.Play(a.clip);
+            foreach (Transform child in transform.children)
+                if (child.gameObject.active)
+                    child.gameObject.Wake();
+        }
 
         /// <summary>In the scene, active, and under active parents.</summary>
         internal bool live { get { return inScene && active && (transform.parentField == null || transform.parentField.gameObject.live); } }
