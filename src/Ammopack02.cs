@@ -76,6 +76,7 @@ public class Ammopack02:MonoBehaviour
         // The overlay is drawn every GUI pass; alpha 0 keeps it invisible outside a pickup.
         GUI.color = new Color(red, green, blue, intensity);
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blankTexture);
+        GUI.color = color;
     }
     public virtual void Main()
     {

@@ -87,6 +87,7 @@ public class EnemyBullet:MonoBehaviour
         // Alpha 0 keeps the overlay invisible until a player hit.
         GUI.color = new Color(red, green, blue, intensity);
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blankTexture);
+        GUI.color = color;
     }
     public virtual IEnumerator bulletMovement() 
     {

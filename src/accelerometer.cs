@@ -82,7 +82,7 @@ public partial class accelerometer : UnityEngine.MonoBehaviour
                         if (speed < 70)
                             speed = speed + 3;
                     }
-                    if (t.phase == UnityEngine.TouchPhase.Ended)
+                    if (t.phase == UnityEngine.TouchPhase.Ended || t.phase == UnityEngine.TouchPhase.Canceled)
                         tap = false;
                 }
             }

@@ -18,8 +18,8 @@ public class maleog : MonoBehaviour {
 			// Turning the collider off first keeps a second contact from playing this branch
 			// again.
 			transform.collider.enabled=false;
-			// Speed is set on maleDeath01 while maleGetHit is the clip played.
-			transform.animation["maleDeath01"].speed=2;
+			// The hit clip plays at double speed.
+			transform.animation["maleGetHit"].speed=2;
 			transform.animation.Play("maleGetHit");
 			
 			audio.PlayOneShot(ob);

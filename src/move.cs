@@ -45,6 +45,7 @@ public class move : MonoBehaviour {
 				if (speed<200)
 				speed+=3;
 				break;
+			case TouchPhase.Canceled:
 			case TouchPhase.Ended:
 			
 				accelerate=false;

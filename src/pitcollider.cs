@@ -43,8 +43,9 @@ public partial class pitcollider : UnityEngine.MonoBehaviour
             if (null != Eric)
                 Eric.animation.CrossFade("death B", 1);
         }
-        // This wait, the camera "pit" animation and the pit sound run for any collider entering,
-        // not only the pelvis.
+        else
+            yield break;
+        // Only for the pelvis: after 0.2 s the camera plays "pit", and a pit plays its sound.
         yield return new UnityEngine.WaitForSeconds(0.2f);
         cam.animation.Play("pit");
         if (gameObject.name == "pit")
