@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -43,7 +42,7 @@ public class topcollider : MonoBehaviour
             Debug.Log("in");
             start.climbing = false;
             eric.animation.Play("climb4");
-            StartCoroutine_Auto(MoveObject(this.player.transform, this.player.position, new Vector3((float)this.player.position.x, 7.9f, (float)this.player.position.z), (float)0.5f));
+            StartCoroutine_Auto(MoveObject(this.player.transform, this.player.position, new Vector3(this.player.position.x, 7.9f, this.player.position.z), 0.5f));
             start.roofrun = true;
             // Covers the 0.5 s climb before running resumes.
             yield return new WaitForSeconds(0.8f);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class topendcollider : MonoBehaviour
         {
             i += Time.deltaTime * rate;
             thisTransform.position = Vector3.Lerp(startPos, endPos, i);
-            Debug.Log((object)"moving");
+            Debug.Log("moving");
             yield return null;
         }
     }
@@ -49,7 +48,7 @@ public class topendcollider : MonoBehaviour
             eric.animation.Play("jump");
             start.roofrun = true;
             // Drops the player to y 0 and 17 units forward during the jump.
-            StartCoroutine_Auto(MoveObject(player.transform, player.position, new Vector3((float)player.position.x, (float)0, (float)player.position.z + 17), (float)1));
+            StartCoroutine_Auto(MoveObject(player.transform, player.position, new Vector3(player.position.x, 0, player.position.z + 17), 1));
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,27 +29,27 @@ public class touchlistener : MonoBehaviour
         // Buttons here respond only when start.pos is 1 and exactly one finger is down.
         if ((start.pos == 1) && Input.touchCount == 1)
         {
-            ray1 = cam.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+            ray1 = cam.ScreenPointToRay(Input.GetTouch(0).position);
 
             // A 5-unit ray only reaches buttons near the camera.
-            if (Physics.Raycast(ray1, out hit1, (float)5))
+            if (Physics.Raycast(ray1, out hit1, 5))
             {
-                Debug.Log((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((string)"hit name ", hit1.transform.name), (string)" "), (object)Input.GetTouch(0).phase));
+                Debug.Log("hit name " + hit1.transform.name + " " + Input.GetTouch(0).phase);
 
                 // Rate and likeus act on any touch phase. Each deactivates its own button.
                 if (hit1.transform.name == "Rate")
                 {
                     this.audio.PlayOneShot(pick);
                     Rate.active = false;
-                    Application.OpenURL((string)"market://details?id=com.example.citydash");
-                    Debug.Log((object)"Rating");
+                    Application.OpenURL("market://details?id=com.example.citydash");
+                    Debug.Log("Rating");
                 }
                 else if (hit1.transform.name == "likeus")
                 {
                     this.audio.PlayOneShot(pick);
                     like.active = false;
-                    Application.OpenURL((string)"https://www.facebook.com/examplegamestudio");
-                    Debug.Log((object)"Liking");
+                    Application.OpenURL("https://www.facebook.com/examplegamestudio");
+                    Debug.Log("Liking");
                 }
                 else if (hit1.transform.name == "pause")
                 {
@@ -58,7 +57,7 @@ public class touchlistener : MonoBehaviour
                     // frame.
                     if (Input.GetTouch(0).phase == TouchPhase.Ended)
                     {
-                        Debug.Log((object)"pause");
+                        Debug.Log("pause");
                         this.audio.PlayOneShot(pick);
                         if (!this.paused)
                         {
@@ -66,7 +65,7 @@ public class touchlistener : MonoBehaviour
                             this.paused = true;
                             // Time.timeScale 0 stops deltaTime-driven movement. Update still runs,
                             // so the same button can unpause.
-                            Time.timeScale = (float)0;
+                            Time.timeScale = 0;
                         }
                         else
                         {
@@ -80,9 +79,9 @@ public class touchlistener : MonoBehaviour
         }
         else if (start.pos == 2 && Input.touchCount > 0)
         {
-            ray1 = cam.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+            ray1 = cam.ScreenPointToRay(Input.GetTouch(0).position);
 
-            if (Physics.Raycast(ray1, out hit1, (float)5))
+            if (Physics.Raycast(ray1, out hit1, 5))
             {
                 if (hit1.transform.name == "gohome")
                 {

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -25,7 +24,7 @@ public class tutorialscript : MonoBehaviour
             {
                 t2.active = true;
                 t2.animation.Play("tuit");
-                Debug.Log((object)"enabling t2");
+                Debug.Log("enabling t2");
             }
         }
     }

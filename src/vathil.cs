@@ -27,7 +27,7 @@ public class vathil : MonoBehaviour
         {
             o = false;
 
-            if ((d1 != (UnityEngine.Object)null) && (d2 != null))
+            if ((d1 != null) && (d2 != null))
             {
                 this.d1.transform.animation.Play("d1");
                 this.d2.transform.animation.Play("d2");

@@ -19,10 +19,6 @@ namespace Boo.Lang.Runtime
             TypeCode code = Convert.GetTypeCode(o);
             return code >= TypeCode.SByte && code <= TypeCode.Decimal;
         }
-
-        public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-
-        public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
     }
 }
 
