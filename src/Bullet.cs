@@ -44,18 +44,17 @@ public class Bullet:MonoBehaviour
      */
     public virtual void OnTriggerEnter(Collider other) 
     {
-        Collider hit = other;
         // Only Enemy-tagged colliders take damage; at 50 per hit a default 100-health enemy dies
         // on the second hit.
-        if (hit.transform.tag == "Enemy")
+        if (other.transform.tag == "Enemy")
         {
-            if (hit.GetComponent(typeof(Enemy)) as Enemy)
+            if (other.GetComponent(typeof(Enemy)) as Enemy)
             {
             }
             else
                 print("Assign the 'Enemy'-Script to the NPC!!");
             print("Enemy Hit!");
-            ((Enemy) hit.GetComponent(typeof(Enemy))).health = ((Enemy) hit.GetComponent(typeof(Enemy))).health - hitpoints;
+            ((Enemy) other.GetComponent(typeof(Enemy))).health = ((Enemy) other.GetComponent(typeof(Enemy))).health - hitpoints;
         }
         // Any trigger contact destroys the bullet, whether it hit an enemy or not.
         Destroy(gameObject);

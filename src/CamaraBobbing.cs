@@ -54,16 +54,14 @@ public class CamaraBobbing:MonoBehaviour
             // 0.25.
             totalAxes = Mathf.Clamp (totalAxes, 0, 1);
             translateChange = totalAxes * translateChange;
-            float posY = midpoint + translateChange;
             Vector3 localPosition = transform.localPosition;
-            localPosition.y = posY;
+            localPosition.y = midpoint + translateChange;
             transform.localPosition = localPosition;
         }
         else
         {
-            float posY = midpoint;
             Vector3 localPosition = transform.localPosition;
-            localPosition.y = posY;
+            localPosition.y = midpoint;
             transform.localPosition = localPosition;
         }   
         

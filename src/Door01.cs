@@ -32,10 +32,9 @@ public class Door01:MonoBehaviour
      */
     public virtual void Update() 
     {
-        bool isTrigger = true;
         // doorActive stops holding space from starting a new OnDoor every frame while one is
         // running.
-        if (Input.GetKey("space") && triggered == isTrigger && !doorActive)
+        if (Input.GetKey("space") && triggered && !doorActive)
             StartCoroutine_Auto(OnDoor());
     }
     /*

@@ -61,20 +61,18 @@ public class Enemy:MonoBehaviour
      */
     public virtual void Update() 
     {
-        bool isTrigger = true;
         // Player must be set, either found by name in Start or assigned in the Inspector.
         distance = Vector3.Distance(transform.position, Player.transform.position);
         if (health <= 0)
         {
             print("Enemy killed! :D");
-            object _switch1 = dropMode;
-            if (RuntimeServices.EqualityOperator(_switch1, 1))
+            if (RuntimeServices.EqualityOperator(dropMode, 1))
             {
                 Instantiate(Ammo, transform.position, transform.rotation);
                 print("Got it's Ammo");
             }
             else
-                if (RuntimeServices.EqualityOperator(_switch1, 2))
+                if (RuntimeServices.EqualityOperator(dropMode, 2))
                 {
                     Instantiate(Healthpack, transform.position, transform.rotation);
                     print("New healthpack!");
@@ -86,17 +84,17 @@ public class Enemy:MonoBehaviour
             Destroy(gameObject);
         }
         // Advances 0.05 units per frame along its own z and halts inside minDistance (4.5).
-        if (triggered == isTrigger && !(distance <= minDistance))
+        if (triggered && !(distance <= minDistance))
             transform.Translate(0, 0, 0.05f);
         // hasRendered stays false while a walk cycle loops, so only one AnimateWalk animates at a
         // time.
-        if (hasRendered == isTrigger)
+        if (hasRendered)
             StartCoroutine_Auto(AnimateWalk());
         if (!(distance >= 7))
             triggered = true;
         // hasShot is false during the 1 s cooldown, which caps fire at one shot per second. Since
         // triggered is always true, firing starts from the first frame at any distance.
-        if (hasShot == isTrigger)
+        if (hasShot)
             StartCoroutine_Auto(Fire());
     } 
     /*
@@ -104,10 +102,9 @@ public class Enemy:MonoBehaviour
      */
     public virtual IEnumerator AnimateWalk() 
     {
-        bool isTrigger = true;
         // Each cycle shows Texture02, then Texture01, for 0.5 s each. The loop ends once within
         // minDistance.
-        while (triggered == isTrigger && distance > minDistance)
+        while (triggered && distance > minDistance)
         {
             hasRendered = false;
             AlienSprite.renderer.material.mainTexture = Texture02;
@@ -122,8 +119,7 @@ public class Enemy:MonoBehaviour
      */
     public virtual IEnumerator Fire() 
     {
-        bool isTrigger = true;
-        if (triggered == isTrigger)
+        if (triggered)
         {
             hasShot = false;
             ((EnemyShooting) weapon.GetComponent(typeof(EnemyShooting))).Shoot();

@@ -43,9 +43,8 @@ public class Finish:MonoBehaviour
      */
     public virtual void OnGUI() 
     {
-        bool isTrigger = true;
         // Once set, the win texture covers the whole screen on every GUI pass.
-        if (finish == isTrigger)
+        if (finish)
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), goalTexture);
     }
     public virtual void Main()

@@ -22,15 +22,13 @@ public class SmoothLookAt:MonoBehaviour
         if (target)
         {
             transform.LookAt(target.transform);
-            int rotateZ = 0;
             // Zeroing the x and z parts of the look rotation keeps the sprite upright, so it turns
             // only about Y to face the target.
             Quaternion rotation = transform.rotation;
-            rotation.z = rotateZ;
+            rotation.z = 0;
             transform.rotation = rotation;
-            int rotateX = 0;
             rotation = transform.rotation;
-            rotation.x = rotateX;
+            rotation.x = 0;
             transform.rotation = rotation;
         }
     }

@@ -36,19 +36,19 @@ public partial class path : UnityEngine.MonoBehaviour
                 p = UnityEngine.Random.Range(-3, 3 + 1);
                 if (p == 0)
                 {
-                    UnityEngine.Transform center = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                    UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                 }
                 else
                 {
                     if (p < 0)
                     {
-                        UnityEngine.Transform left = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(247, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                        UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(247, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                     }
                     else
                     {
                         if (p > 0)
                         {
-                            UnityEngine.Transform right = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(253, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                            UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(253, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                         }
                     }
                 }
@@ -62,12 +62,12 @@ public partial class path : UnityEngine.MonoBehaviour
                     p = UnityEngine.Random.Range(-1, 2 + 1);
                     if (p == -1)
                     {
-                        UnityEngine.Transform left = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(247, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                        UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(247, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                     }
                     else
                     {
                         p = 0;
-                        UnityEngine.Transform center = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                        UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                     }
                 }
                 else
@@ -79,12 +79,12 @@ public partial class path : UnityEngine.MonoBehaviour
                         if (p == 0)
                         {
                             p = 1;
-                            UnityEngine.Transform right = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(253, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                            UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(253, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                         }
                         else
                         {
                             p = 0;
-                            UnityEngine.Transform center = (UnityEngine.Transform)UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
+                            UnityEngine.Object.Instantiate(stone, new UnityEngine.Vector3(250, 0, gap), UnityEngine.Quaternion.Euler(0, 0, 0));
                         }
                     }
                 }
