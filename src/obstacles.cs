@@ -70,22 +70,22 @@ public class obstacles : MonoBehaviour {
 				}
 				else if (rp < 40)
 				{ 
-					Transform clone1;
-					clone1 = Instantiate(o2,new Vector3(6.4f,0,gap),Quaternion.Euler (0,0,0)) as Transform;
-					clone1.active = true;
+					Transform clone;
+					clone = Instantiate(o2,new Vector3(6.4f,0,gap),Quaternion.Euler (0,0,0)) as Transform;
+					clone.active = true;
 				}
 				else if (rp < 60)
 				{ 
-					Transform clone2;
+					Transform clone;
 					// Lane obstacles sit at x = 6 + j, giving x = 4, 6 or 8.
-					clone2 = Instantiate(o3,new Vector3(6 + j,0,gap),Quaternion.Euler (0,0,0)) as Transform;
-					clone2.active = true;
+					clone = Instantiate(o3,new Vector3(6 + j,0,gap),Quaternion.Euler (0,0,0)) as Transform;
+					clone.active = true;
 				}
 				else if (rp < 80)
 				{ 
-					Transform clone3;
-					clone3 = Instantiate(o4,new Vector3(6 + j,0,gap),Quaternion.Euler (0,0,0)) as Transform;
-					clone3.active = true;
+					Transform clone;
+					clone = Instantiate(o4,new Vector3(6 + j,0,gap),Quaternion.Euler (0,0,0)) as Transform;
+					clone.active = true;
 				}
 				pno++;
 			} 

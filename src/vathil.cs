@@ -21,9 +21,9 @@ public class vathil : MonoBehaviour
     /// Runs as a coroutine when the runner's pelvis enters. o is cleared even if the doors are
     /// unassigned.
     /// </summary>
-    public virtual IEnumerator OnTriggerEnter(Collider ot)
+    public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if (ot.transform.name == "Bip01 Pelvis")
+        if (other.transform.name == "Bip01 Pelvis")
         {
             o = false;
 
